@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using Object = UnityEngine.Object;
 
 public static class Prefabs
 {
@@ -54,6 +55,7 @@ public static class Prefabs
             role.AddComponent<Animator>();
             roles.roles[i] = Fill<RoleController>(role);
         }
+        Object.DestroyImmediate(roles.talkCrl.gameObject);
         roles.talkCrl = tea.talkCrl;
     }
 
@@ -64,6 +66,7 @@ public static class Prefabs
             ShopItem item = Fill<ShopItem>(Child(root, "item" + (firstId + i)));
             item.itemId = firstId + i;
             item.itemPrice = prices[i];
+            item.itemIcon.color = new Color(0.3f, 0.3f, 0.3f);
         }
     }
 

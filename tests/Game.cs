@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -15,8 +16,23 @@ public static class Game
         UnityEngine.Random.InitState(7);
         Screen.SetResolution(720, 1280, false);
         PlayerPrefs.SetInt("PassLeveKey11", passLevel);
+        Restart();
+    }
+
+    // The next launch: a fresh scene, the saves kept.
+    public static void Restart()
+    {
         Scene.Build();
         Scene.Run(0.1f);
+    }
+
+    public static void RunUntil(Func<bool> done, float seconds = 30, float deltaTime = 0.02f)
+    {
+        for (float t = 0; !done(); t += deltaTime)
+        {
+            Assert.True(t < seconds, "still waiting after " + seconds + " s");
+            Engine.Frame(deltaTime);
+        }
     }
 
     public static T Open<T>(UIScreenEnum screen) where T : UIBase

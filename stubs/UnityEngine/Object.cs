@@ -36,6 +36,8 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) => Engine.Destroy(obj);
 
+        public static void DestroyImmediate(Object obj) => Engine.DestroyNow((GameObject)obj);
+
         public override string ToString() => name + " (" + GetType().FullName + ")";
     }
 
