@@ -35,7 +35,8 @@ public class LevelItem : MonoBehaviour
     private void ChooseLevel()
     {
         LevelManager.Instance.CurrentLevelId = LevelId;
-        UIManager.Instance.OpenUI(UIScreenEnum.LevelUI);
+        LevelUI ui = (LevelUI)UIManager.Instance.OpenUI(UIScreenEnum.LevelUI);
+        ui.InitLevel(DataManager.Instance.GetLevelById(LevelManager.Instance.CurrentLevelId));
     }
 
 }

@@ -98,7 +98,8 @@ public class LevelUI : UIBase
         {
             LevelManager.Instance.CurrentLevelId = 1;
         }
-        UIManager.Instance.OpenUI(UIScreenEnum.LevelUI);
+        LevelUI ui = (LevelUI)UIManager.Instance.OpenUI(UIScreenEnum.LevelUI);
+        ui.InitLevel(DataManager.Instance.GetLevelById(LevelManager.Instance.CurrentLevelId));
     }
 
     private void NextEvent()
@@ -125,11 +126,11 @@ public class LevelUI : UIBase
             AdManager.Instance.ShowAd((result) =>
             {
                 LevelTemplate temp = DataManager.Instance.GetLevelById(curLevel.nextId);
-                InitLevel(temp);
                 if (curLevel.id >= LevelManager.Instance.PassLevel)
                 {
                     LevelManager.Instance.PassLevel += 1;
                 }
+                InitLevel(temp);
             });
         }
     }
