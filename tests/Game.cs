@@ -70,6 +70,18 @@ public static class Game
         Engine.Pointer = new Vector3(x + Screen.width / 2f, y + Screen.height / 2f, 0);
     }
 
+    // The level ended on ResultUI, raising PassLevel from 0.
+    public static void Won()
+    {
+        Assert.Equal(UIScreenEnum.ResultUI, Showing);
+        Assert.Equal(1, Passed);
+    }
+
+    public static void Playing() => Assert.Equal(UIScreenEnum.LevelUI, Showing);
+
+    // The level a restart put on a new LevelUI.
+    public static T Reloaded<T>() where T : LevelBase => Current<LevelUI>().CenterLevel.GetComponentInChildren<T>();
+
     public static UIScreenEnum Showing => UIManager.Instance.CurrentUI;
 
     public static int Passed => LevelManager.Instance.PassLevel;
