@@ -70,7 +70,7 @@ public class Level48 : LevelBase
     public void PackFlower()
     {
         // Correct only when 1 and 3 are hidden and 2 and 4 still show.
-        if (this.flower02.gameObject.activeSelf || this.flower04.gameObject.activeSelf || this.flower01.gameObject.activeSelf == false || this.flower03.gameObject.activeSelf == false)
+        if (this.flower02.gameObject.activeSelf == false || this.flower04.gameObject.activeSelf == false || this.flower01.gameObject.activeSelf || this.flower03.gameObject.activeSelf)
         {
             this.Error(string.Empty);
             // A wrong pack returns all four flowers to their start positions and shows them again.
