@@ -51,6 +51,14 @@ public static class Game
         return ui.CenterLevel.GetComponentInChildren<T>();
     }
 
+    public static void Times(int count, Action action)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            action();
+        }
+    }
+
     public static void Tap(Button button)
     {
         Assert.True(button.gameObject.activeInHierarchy, button.name + " is not showing");

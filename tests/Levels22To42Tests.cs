@@ -6,14 +6,6 @@ public class Levels22To42Tests
 {
     public Levels22To42Tests() => Game.Start();
 
-    static void Times(int count, System.Action action)
-    {
-        for (int i = 0; i < count; i++)
-        {
-            action();
-        }
-    }
-
     [Fact]
     public void Level22LosingTheDuelErrsAndCoaxingHerBackToFullPasses()
     {
@@ -25,7 +17,7 @@ public class Levels22To42Tests
         Game.Tap(level.SelfButton);
         Game.Tap(level.Skill03);
         Assert.Equal("哄", level.SelfSkillText.text);
-        Times(3, () => Game.Tap(level.FightButton));
+        Game.Times(3, () => Game.Tap(level.FightButton));
         Game.Playing();
         Game.Tap(level.FightButton);
         Game.Won();
@@ -37,7 +29,7 @@ public class Levels22To42Tests
         Level23 level = Game.Level<Level23>(23);
         Game.Tap(level.JieTingButton);
         Assert.True(level.Phone2.activeSelf);
-        Times(45, level.ClearText);
+        Game.Times(45, level.ClearText);
         Game.Playing();
         level.ClearText();
         Game.Won();
@@ -49,7 +41,7 @@ public class Levels22To42Tests
         Level24 level = Game.Level<Level24>(24);
         Game.Tap(level.Answer1Button);
         Assert.NotNull(Game.Error);
-        Times(46, level.ClearText);
+        Game.Times(46, level.ClearText);
         Game.Won();
     }
 
@@ -79,12 +71,12 @@ public class Levels22To42Tests
         Level26 level = Game.Level<Level26>(26);
         Level26Item[] bottles = level.GetComponentsInChildren<Level26Item>();
         Game.Tap(bottles[0].ItemButton);
-        Times(46, level.ClearPlication);
+        Game.Times(46, level.ClearPlication);
         Game.Playing();
         Game.Tap(bottles[2].ItemButton);
         Assert.Equal(0, bottles[0].ItemCap.localEulerAngles.z);
         Assert.Equal(330, bottles[2].ItemCap.localEulerAngles.z, 3);
-        Times(46, level.ClearPlication);
+        Game.Times(46, level.ClearPlication);
         Game.Won();
     }
 
@@ -176,7 +168,7 @@ public class Levels22To42Tests
         Level31 level = Game.Level<Level31>(31);
         Game.Tap(level.SelectedYetButton);
         Assert.NotNull(Game.Error);
-        Times(9, () => Game.Tap(level.AddButton));
+        Game.Times(9, () => Game.Tap(level.AddButton));
         Assert.Equal("19", level.NumText.text);
         Game.Tap(level.SelectedYetButton);
         Game.Won();
@@ -228,8 +220,8 @@ public class Levels22To42Tests
         Scene.Run(2.1f);
         level = Game.Reloaded<Level34>();
         Assert.False(level.Panel_Failure.activeSelf);
-        Times(8, () => Game.Tap(level.Btn_Add03));
-        Times(2, () => Game.Tap(level.Btn_Add01));
+        Game.Times(8, () => Game.Tap(level.Btn_Add03));
+        Game.Times(2, () => Game.Tap(level.Btn_Add01));
         Assert.Equal("战斗力：9000", level.Text_TotalNum.text);
         Game.Tap(level.Btn_StartFight);
         Game.Won();

@@ -6,15 +6,7 @@ public class Levels43To62Tests
 {
     public Levels43To62Tests() => Game.Start();
 
-    static void Times(int count, Action action)
-    {
-        for (int i = 0; i < count; i++)
-        {
-            action();
-        }
-    }
-
-    static void Drop(Vector3 at, params Action[] drags)
+    static void Drop(Vector2 at, params Action[] drags)
     {
         Game.Finger(at.x, at.y);
         foreach (Action drag in drags)
@@ -27,10 +19,10 @@ public class Levels43To62Tests
     public void Level43FourImagesRubbedPass()
     {
         Level43 level = Game.Level<Level43>(43);
-        Times(46, level.ClearImageO1);
-        Times(46, level.ClearImageO2);
-        Times(46, level.ClearImage03);
-        Times(45, level.ClearImageO4);
+        Game.Times(46, level.ClearImageO1);
+        Game.Times(46, level.ClearImageO2);
+        Game.Times(46, level.ClearImage03);
+        Game.Times(45, level.ClearImageO4);
         Game.Playing();
         level.ClearImageO4();
         Game.Won();
@@ -40,10 +32,10 @@ public class Levels43To62Tests
     public void Level44MergingTheStarsThenRubbingTheTextPasses()
     {
         Level44 level = Game.Level<Level44>(44);
-        Drop(new Vector3(20, 0), level.MoveStar01);
+        Drop(new Vector2(20, 0), level.MoveStar01);
         Assert.True(level.star.gameObject.activeSelf);
         Assert.True(level.text.gameObject.activeSelf);
-        Times(46, level.ClearText);
+        Game.Times(46, level.ClearText);
         Game.Won();
     }
 
@@ -51,7 +43,7 @@ public class Levels43To62Tests
     public void Level45RubbingTheTextPassesASecondLater()
     {
         Level45 level = Game.Level<Level45>(45);
-        Times(46, level.Cleartext);
+        Game.Times(46, level.Cleartext);
         Assert.True(level.showObj.gameObject.activeSelf);
         Game.Playing();
         Scene.Run(1.02f);
@@ -150,9 +142,9 @@ public class Levels43To62Tests
     public void Level51LiftingTheFirstAboveTheSecondPassesLowerErrs()
     {
         Level51 level = Game.Level<Level51>(51);
-        Drop(new Vector3(0, -50), level.MoveItem, level.MoveUp);
+        Drop(new Vector2(0, -50), level.MoveItem, level.MoveUp);
         Assert.NotNull(Game.Error);
-        Drop(new Vector3(0, 50), level.MoveItem, level.MoveUp);
+        Drop(new Vector2(0, 50), level.MoveItem, level.MoveUp);
         Game.Won();
     }
 
@@ -189,7 +181,7 @@ public class Levels43To62Tests
         Level54 level = Game.Level<Level54>(54);
         Game.Tap(level.itemBtn4);
         Assert.NotNull(Game.Error);
-        Times(46, level.ClearColor);
+        Game.Times(46, level.ClearColor);
         Assert.False(level.moveTrans01.gameObject.activeSelf);
         Game.Tap(level.itemBtn4);
         Game.Won();
@@ -214,7 +206,7 @@ public class Levels43To62Tests
         Drop(Vector3.zero, level.MoveTrans1);
         Assert.False(level.moveTrans01.gameObject.activeSelf);
         Assert.Equal(Color.black, level.moveTrans02.GetComponent<UnityEngine.UI.Image>().color);
-        Drop(new Vector3(10, 0), level.MoveTrans2, level.UpMove);
+        Drop(new Vector2(10, 0), level.MoveTrans2, level.UpMove);
         Game.Won();
     }
 
@@ -264,7 +256,7 @@ public class Levels43To62Tests
         Level60 level = Game.Level<Level60>(60);
         Game.Tap(level.sBtn);
         Assert.Null(Game.Error);
-        Times(45, level.ClearColor);
+        Game.Times(45, level.ClearColor);
         Game.Playing();
         level.ClearColor();
         Game.Won();
@@ -274,9 +266,9 @@ public class Levels43To62Tests
     public void Level61DroppedOnTheTargetPassesAMissStays()
     {
         Level61 level = Game.Level<Level61>(61);
-        Drop(new Vector3(100, 100), level.MoveTrans, level.UpMove);
+        Drop(new Vector2(100, 100), level.MoveTrans, level.UpMove);
         Game.Playing();
-        Drop(new Vector3(10, 0), level.MoveTrans, level.UpMove);
+        Drop(new Vector2(10, 0), level.MoveTrans, level.UpMove);
         Game.Won();
     }
 

@@ -28,8 +28,6 @@ namespace UnityEngine
 
         public static bool operator !=(Object a, Object b) => !(a == b);
 
-        public static implicit operator bool(Object o) => !(o is null) && !o.destroyed;
-
         public static Object Instantiate(Object original) => Engine.Instantiate(original);
 
         public static T Instantiate<T>(T original) where T : Object => (T)Engine.Instantiate(original);
@@ -56,10 +54,6 @@ namespace UnityEngine
             transform.owner = this;
             components.Add(transform);
             Engine.objects.Add(this);
-        }
-
-        public GameObject() : this("New Game Object")
-        {
         }
 
         public GameObject gameObject => this;
@@ -266,7 +260,7 @@ namespace UnityEngine
         }
     }
 
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal readonly MonoBehaviour owner;
         internal readonly IEnumerator routine;
@@ -281,11 +275,7 @@ namespace UnityEngine
         }
     }
 
-    public class YieldInstruction
-    {
-    }
-
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
 

@@ -62,13 +62,13 @@ namespace UnityEngine
             set => localPos = parentTransform is null ? value : parentTransform.InverseTransformPoint(value);
         }
 
-        public Vector3 TransformPoint(Vector3 local)
+        internal Vector3 TransformPoint(Vector3 local)
         {
             Vector3 p = Rotate(new Vector3(local.x * localScl.x, local.y * localScl.y, local.z * localScl.z), localEuler.z) + localPos;
             return parentTransform is null ? p : parentTransform.TransformPoint(p);
         }
 
-        public Vector3 InverseTransformPoint(Vector3 world)
+        internal Vector3 InverseTransformPoint(Vector3 world)
         {
             Vector3 p = parentTransform is null ? world : parentTransform.InverseTransformPoint(world);
             p = Rotate(p - localPos, -localEuler.z);
