@@ -1,8 +1,6 @@
 // The host's part of the engine data: what the game's prefabs hold beyond the blank placeholders
 // that the engine stand-in loads (children found by path, components on array elements, names,
 // shared references). Authored once on the loaded assets, before the game instantiates them.
-using System;
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
@@ -249,7 +247,7 @@ public static class Prefabs
 
     static T Load<T>(string path) where T : Component => ((GameObject)Resources.Load(path)).GetComponent<T>();
 
-    static T Fill<T>(GameObject g) where T : Component => (T)Resources.Fill(g, typeof(T), new List<Type>());
+    static T Fill<T>(GameObject g) where T : Component => (T)Resources.Fill(g, typeof(T));
 
     static GameObject Child(GameObject parent, string name) => Resources.Child(parent, name);
 

@@ -43,7 +43,7 @@ namespace UnityEngine
             {
                 GameObject prefab = new GameObject(name);
                 prefab.asset = true;
-                Fill(prefab, script, new List<Type>());
+                Fill(prefab, script);
                 asset = prefab;
             }
             loaded[key] = asset;
@@ -82,7 +82,9 @@ namespace UnityEngine
         // Adds the script and fills each serialised field as the editor makes it: objects and
         // transforms as children named after the field, components on such a child, a Button with its
         // Image and Text, blank assets; arrays and lists stay empty.
-        public static Component Fill(GameObject g, Type script, List<Type> filling)
+        public static Component Fill(GameObject g, Type script) => Fill(g, script, new List<Type>());
+
+        static Component Fill(GameObject g, Type script, List<Type> filling)
         {
             Component c = g.AddComponent(script);
             filling.Add(script);
