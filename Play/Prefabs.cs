@@ -25,6 +25,10 @@ public static class Prefabs
         ShopUI shop = Load<ShopUI>("ShopUI");
         ShopItems(shop.carRoot, 1, 5000, 30000);
         ShopItems(shop.houseRoot, 3, 100000, 500000);
+        // Each role's button stands on its role.
+        ProposeUI propose = Load<ProposeUI>("ProposeUI");
+        propose.roleBtn01.transform.parent = propose.Role01.transform;
+        propose.roleBtn02.transform.parent = propose.Role02.transform;
         StoryItem story = Fill<StoryItem>(Load<StoryUi>("StoryUI").storyCrl.itemObj);
         Fill<StoryLvItem>(story.levelObj);
         Fill<LevelItem>(Load<ChooseLevelUI>("ChooseLevelUI").LevelItem);
@@ -117,6 +121,9 @@ public static class Prefabs
         At(Child(l15.streetObj.gameObject, "wall"), 300, 200).AddComponent<Collider2D>();
 
         Load<Level17>("Level/Level17").showMsgObj.AddComponent<Text>();
+        Load<Level27>("Level/Level27").showMsgObj.AddComponent<Text>();
+        Load<Level41>("Level/Level41").showMsgObj.AddComponent<Text>();
+        Load<Level42>("Level/Level42").showMsgObj.AddComponent<Text>();
 
         Level19 l19 = Load<Level19>("Level/Level19");
         Level19Item falling = l19.ItemObj.AddComponent<Level19Item>();
@@ -167,7 +174,6 @@ public static class Prefabs
         {
             GameObject enemy = At(Child(l35.gameObject, "enemy" + i), 160 * i - 240, 600);
             Level35Car car = enemy.AddComponent<Level35Car>();
-            car.levelController = l35;
             car.objs = new[] { Child(enemy, "look") };
             enemy.SetActive(false);
             l35.enemyCars[i] = enemy;

@@ -121,12 +121,12 @@ public class DataManager : MonoBehaviour
     public bool isStart;
 
     /// <summary>
-    /// Adds to the lifetime total before storing the new balance, so the total grows by the full
-    /// new balance, not by the change.
+    /// Adds the change to the lifetime total before storing the new balance; a fall is ignored
+    /// there, so spending leaves the total.
     /// </summary>
     public void SetMoney(int money)
     {
-        SetAllMoney(money);
+        SetAllMoney(money - GetMoney());
         PlayerPrefs.SetInt(MONEY_KEY, money);
     }
 
@@ -158,16 +158,15 @@ public class DataManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Listeners run before the new id is saved, so a listener that reads GetCurTalkId still sees
-    /// the old value.
+    /// The new id is saved before the listeners run, so a listener that reads GetCurTalkId sees it.
     /// </summary>
     public void SetCurTalkId(int value)
     {
+        PlayerPrefs.SetInt(CUR_TALK_ID, value);
         if (EventManager.Instance.ChangeTalkId != null)
         {
             EventManager.Instance.ChangeTalkId();
         }
-        PlayerPrefs.SetInt(CUR_TALK_ID, value);
     }
 
 

@@ -146,6 +146,7 @@ public class Level35 : LevelBase
                 // is used.
                 obj.transform.localPosition = enemyCars[i].transform.localPosition;
 
+                obj.GetComponent<Level35Car>().levelController = this;
                 obj.SetActive(true);
             }
         }

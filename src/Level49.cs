@@ -81,8 +81,7 @@ public class Level49 : LevelBase
     }
 
     /// <summary>
-    /// Only the first other unbroken diamond is compared, because the loop breaks after one check
-    /// whether or not it is within 30 units.
+    /// Each other unbroken diamond is compared, and the loop stops at the first one within 30 units.
     /// </summary>
     public void CheckDiamond(RectTransform diamond,GameObject breakDia)
     {
@@ -114,8 +113,8 @@ public class Level49 : LevelBase
                 }
                
 
+                break;
             }
-            break;
         }
     }
     private void Update()

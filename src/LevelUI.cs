@@ -44,6 +44,7 @@ public class LevelUI : UIBase
     public void InitLevel(LevelTemplate level)
     {
         curLevel = level;
+        LevelManager.Instance.CurrentLevelId = level.id;
         LevelTitle.text = "关卡：" + level.id;
         CreateLevelById(curLevel);
     }

@@ -32,7 +32,9 @@ public class MainUI : UIBase
     }
     private void OnLoveDiary()
     {
-        UIManager.Instance.OpenUI(UIScreenEnum.DiaryUI);
+        DiaryUI diaryUi = (DiaryUI)UIManager.Instance.OpenUI(UIScreenEnum.DiaryUI);
+        int story = DataManager.Instance.GetLevelById(LevelManager.Instance.GetCanPlayLevel()).story;
+        diaryUi.InitDiary(DataManager.Instance.GetStoryData()[story]);
     }
 
     public override void OpenUI()

@@ -108,8 +108,8 @@ public class RealNameMgr : MonoBehaviour {
             if (address.IndexOf(Id.Remove(2)) == -1) {
                 return false; //省份验证
             }
-            // "900101" becomes "9001-01", then "90-01-01".
-            string birth = Id.Substring(6, 6).Insert(4, "-").Insert(2, "-");
+            // "900101" becomes "9001-01", then "90-01-01", then "1990-01-01".
+            string birth = "19" + Id.Substring(6, 6).Insert(4, "-").Insert(2, "-");
             DateTime time = new DateTime();
             if (DateTime.TryParse(birth, out time) == false) {
                 return false; //生日验证

@@ -175,9 +175,9 @@ public class TeaUI : UIBase
             string curTime = PlayerPrefs.GetString(curTimeKey, DateTime.Now.ToString());
             DateTime saveTime = Convert.ToDateTime(curTime);
             TimeSpan timeSpan = DateTime.Now - saveTime;
-            // It pays after at least an hour, more than 30 minutes, or more than a day. For
+            // It pays after at least an hour, more than 30 minutes, or a day or more. For
             // example, 1 day 2 h 15 min gives 24000 + 2000 + 150 = 26150.
-            if (timeSpan.Hours >= 1 || timeSpan.Minutes > 30 || timeSpan.Days > 1)
+            if (timeSpan.Hours >= 1 || timeSpan.Minutes > 30 || timeSpan.Days >= 1)
             {
                 gjMoney = timeSpan.Days*24000;
                 gjMoney += timeSpan.Hours * 1000;

@@ -81,6 +81,12 @@ public class LevelScreensTests
         Game.Level<Level10>(10);
         Game.Tap(LevelScreen.ReturnButton);
         Assert.Equal(UIScreenEnum.StoryUI, Game.Showing);
+        Scene.Run(0.02f);
+        Game.Tap(Game.Current<StoryUi>().storyCrl.content.GetComponentsInChildren<StoryItem>()[1].content.GetComponentsInChildren<StoryLvItem>()[2].lvBtn);
+        Assert.Equal("关卡：13", LevelScreen.LevelTitle.text);
+        Scene.Run(0.02f);
+        Game.Tap(LevelScreen.LastButton);
+        Assert.Equal("关卡：12", LevelScreen.LevelTitle.text);
     }
 
     [Fact]
@@ -122,7 +128,10 @@ public class LevelScreensTests
         Game.Tap(Game.Open<MainUI>(UIScreenEnum.MainUI).ChooseLevel);
         Assert.Equal(UIScreenEnum.ChooseLevelUI, Game.Showing);
         Game.Tap(Game.Open<MainUI>(UIScreenEnum.MainUI).LoveDiary);
-        Assert.Equal(UIScreenEnum.DiaryUI, Game.Showing);
+        DiaryUI diary = Game.Current<DiaryUI>();
+        Assert.Equal("第一次见到她", diary.titleText.text);
+        Game.Tap(diary.backBtn);
+        Assert.Equal(UIScreenEnum.StoryUI, Game.Showing);
     }
 
     [Fact]

@@ -6,6 +6,16 @@ public class Levels22To42Tests
 {
     public Levels22To42Tests() => Game.Start();
 
+    // A chat message adds its bubble and does not pass.
+    static void Message(Button showMsgBtn, Button button01)
+    {
+        Game.Tap(showMsgBtn);
+        Game.Tap(button01);
+        Assert.Equal("对不起", GameObject.Find("showMsgObj(Clone)").GetComponent<Text>().text);
+        Scene.Run(3.1f);
+        Game.Playing();
+    }
+
     [Fact]
     public void Level22LosingTheDuelErrsAndCoaxingHerBackToFullPasses()
     {
@@ -84,6 +94,7 @@ public class Levels22To42Tests
     public void Level27TwoPacketsPass()
     {
         Level27 level = Game.Level<Level27>(27);
+        Message(level.ShowMsgBtn, level.Button01);
         Game.Tap(level.RedPacket);
         Game.Tap(level.SendPacket);
         Scene.Run(3.1f);
@@ -329,6 +340,7 @@ public class Levels22To42Tests
     public void Level41ThreePacketsPass()
     {
         Level41 level = Game.Level<Level41>(41);
+        Message(level.ShowMsgBtn, level.Button01);
         for (int i = 0; i < 3; i++)
         {
             Scene.Run(3.1f);
@@ -344,6 +356,7 @@ public class Levels22To42Tests
     public void Level42OnePacketPasses()
     {
         Level42 level = Game.Level<Level42>(42);
+        Message(level.ShowMsgBtn, level.Button01);
         Game.Tap(level.RedPacket);
         Game.Tap(level.SendPacket);
         Scene.Run(3.1f);

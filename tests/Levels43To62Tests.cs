@@ -111,7 +111,8 @@ public class Levels43To62Tests
         for (int broken = 0; broken < 3; broken++)
         {
             int a = Array.FindIndex(level.breakDias, b => !b.activeSelf);
-            int b = Array.FindIndex(level.breakDias, a + 1, d => !d.activeSelf);
+            // The last whole one, so a drop reaches past the first other diamond in the array.
+            int b = Array.FindLastIndex(level.breakDias, d => !d.activeSelf);
             Drop(level.diamonds[b].localPosition, drags[a]);
         }
         Assert.Equal(3, Array.FindAll(level.breakDias, b => b.activeSelf).Length);

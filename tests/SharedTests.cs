@@ -43,17 +43,17 @@ public class SharedTests
         int events = 0;
         EventManager.Instance.ChangeMoney += () => events++;
         Assert.Equal(1000, data.GetMoney());
-        data.ChangeMoney(500);
+        data.ChangeMoney(2500);
         data.ChangeMoney(0);
-        data.ChangeMoney(-200);
-        Assert.Equal(1300, data.GetMoney());
-        Assert.Equal(1500 + 1300, data.GetAllMoney());
+        data.ChangeMoney(-700);
+        Assert.Equal(2800, data.GetMoney());
+        Assert.Equal(2500, data.GetAllMoney());
         Assert.Equal(2, events);
 
         int seen = -1;
         EventManager.Instance.ChangeTalkId = () => seen = data.GetCurTalkId();
         data.SetCurTalkId(4);
-        Assert.Equal(0, seen);
+        Assert.Equal(4, seen);
         Assert.Equal(4, data.GetCurTalkId());
         Assert.Equal(1001, data.GetCurBuyId());
         data.SetCurBuyId(1007);
@@ -117,7 +117,7 @@ public class SharedTests
 
     [Theory]
     [InlineData("11010519491231002X", "验证成功")]
-    [InlineData("110105050403123", "验证成功")]
+    [InlineData("320106850718213", "验证成功")]
     [InlineData("110105194912310021", "验证失败")]
     public void TheRealNameCheckAnswersAndThePanelStaysHidden(string card, string answer)
     {

@@ -36,11 +36,14 @@ public class TeaShopTests
         Game.Tap(tea.storyBtn);
         Assert.Equal(UIScreenEnum.StoryUI, Game.Showing);
 
-        PlayerPrefs.SetString("CurTimeKey", DateTime.Now.AddHours(-2).ToString());
-        Data.SetCurTalkId(25);
+        PlayerPrefs.SetString("CurTimeKey", DateTime.Now.AddDays(-1).AddMinutes(-10).ToString());
         tea = Game.Open<TeaUI>(UIScreenEnum.TeaUI);
         Game.Tap(tea.moneyBtn);
-        Assert.Equal(13000, Data.GetMoney());
+        Assert.Equal(11000 + 24100, Data.GetMoney());
+        Assert.False(tea.gRoles[0].activeSelf);
+        tea.talkCrl.InitShowTalk(Data.GetTalkByTalk(25));
+        Game.Times(3, tea.talkCrl.ShowTalk);
+        Assert.True(tea.gRoles[0].activeSelf);
         Assert.True(tea.fingers[0].activeSelf);
         Game.Tap(tea.gRoles[0].GetComponent<UnityEngine.UI.Button>());
         Assert.Equal(UIScreenEnum.ProposeUI, Game.Showing);
@@ -61,7 +64,7 @@ public class TeaShopTests
         Assert.True(items[1].mask.activeSelf);
         Assert.False(items[0].gradButton.gameObject.activeSelf);
 
-        Data.ChangeMoney(49000);
+        Data.ChangeMoney(50000);
         for (int i = 0; i < 5; i++)
         {
             TeaManager.Instance.ChangeTeaNum(1);
@@ -157,6 +160,8 @@ public class TeaShopTests
     {
         Game.Start();
         ProposeUI propose = Game.Open<ProposeUI>(UIScreenEnum.ProposeUI);
+        Assert.False(propose.roleBtn01.gameObject.activeInHierarchy);
+        Assert.False(propose.roleBtn02.gameObject.activeInHierarchy);
         Game.Tap(propose.shopBtn);
         Assert.Equal("咱还是个解谜游戏哦！", Game.Error);
         Data.ChangeMoney(99999);
