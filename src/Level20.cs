@@ -8,8 +8,8 @@ public class Level20 : LevelBase
     public Transform TextRec;
     private float color = 255;
     /// <summary>
-    /// Each call fades the text by 5 from 255; below 30 a stage counts as cleared, and three stages
-    /// pass the level.
+    /// Each call fades the text by 5 from 255; below 30 a stage counts as cleared and the text is
+    /// hidden, so it counts once. Three stages pass the level.
     /// </summary>
     public void ClearText()
     {
@@ -17,6 +17,7 @@ public class Level20 : LevelBase
         if (color < 30)
         {
             LevelResult();
+            TextRec.gameObject.SetActive(false);
         }
         else
         {

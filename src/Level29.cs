@@ -20,6 +20,7 @@ public class Level29 : LevelBase {
     public Transform dfbLight;
 
     List<int> items = new List<int>();
+    bool passing;
 
     void Awake()
     {
@@ -109,7 +110,13 @@ public class Level29 : LevelBase {
 
     IEnumerator StartPass()
     {
-        // The light stays on for one second before the level reports success.
+        // The light stays on for one second before the level reports success; later taps do not
+        // pass again.
+        if (passing)
+        {
+            yield break;
+        }
+        passing = true;
         dfbLight.gameObject.SetActive(true);
         yield return new WaitForSeconds(1f);
         PassLevel();

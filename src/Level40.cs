@@ -21,6 +21,7 @@ public class Level40 : LevelBase
     bool click1;
     bool click2;
     bool click3;
+    bool passing;
 
     /// <summary>
     /// Hidden in Awake so no item flashes before ShowItem starts revealing them.
@@ -48,8 +49,7 @@ public class Level40 : LevelBase
         this.btn01.GetComponentInChildren<Text>().text = "有";
 
         click1 = true;
-        // The pass fires only on the click that completes all three; further clicks start another
-        // delayed PassLevel.
+        // The pass is started by the click that completes all three; showPass ignores later clicks.
         if (click1 && click2 && click3)
         {
             StartCoroutine(showPass());
@@ -78,6 +78,11 @@ public class Level40 : LevelBase
 
     IEnumerator showPass()
     {
+        if (passing)
+        {
+            yield break;
+        }
+        passing = true;
         yield return new WaitForSeconds(3);
         this.PassLevel();
     }

@@ -79,7 +79,7 @@ public class MoneyUI : UIBase
     public override void CloseUI()
     {
         base.CloseUI();
-        StopCoroutine(MoveZ());
+        StopAllCoroutines();
     }
 
     private void ReturnEvent()

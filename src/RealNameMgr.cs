@@ -53,8 +53,8 @@ public class RealNameMgr : MonoBehaviour {
             long n = 0;
             // Remove(17) throws for strings under 17 characters, which the catch turns into false.
             // n must be at least 10^16, so the first digit is non-zero. The full string, with x as
-            // 0, must also parse.
-            if (long.TryParse(idNumber.Remove(17), out n) == false
+            // 0, must also parse, and it must be 18 characters long.
+            if (idNumber.Length != 18 || long.TryParse(idNumber.Remove(17), out n) == false
                 || n < Math.Pow(10, 16) || long.TryParse(idNumber.Replace('x', '0').Replace('X', '0'), out n) == false) {
                 return false; //数字验证
             }
@@ -100,8 +100,8 @@ public class RealNameMgr : MonoBehaviour {
     public static bool CheckIDCard15(string Id) {
         try {
             long n = 0;
-            // At least 15 digits with a non-zero first digit.
-            if (long.TryParse(Id, out n) == false || n < Math.Pow(10, 14)) {
+            // Exactly 15 digits with a non-zero first digit.
+            if (long.TryParse(Id, out n) == false || n < Math.Pow(10, 14) || n >= Math.Pow(10, 15)) {
                 return false; //数字验证
             }
             string address = "11x22x35x44x53x12x23x36x45x54x13x31x37x46x61x14x32x41x50x62x15x33x42x51x63x21x34x43x52x64x65x71x81x82x91";

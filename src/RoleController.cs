@@ -161,7 +161,7 @@ public class RoleController : MonoBehaviour
 
     IEnumerator showBuy()
     {
-        float buyTim = Random.Range(0, 1);
+        float buyTim = Random.Range(0f, 1f);
         yield return new WaitForSeconds(buyTim);
         buyBtn.gameObject.SetActive(true);
         teaQPIcon.sprite = Resources.Load<Sprite>("Milkytea/" + curTea.icon);

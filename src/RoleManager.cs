@@ -57,10 +57,11 @@ public class RoleManager : MonoBehaviour
             {
                 BuyTemplate buy = buys[index];
                 index++;
-                // Wraps to minIndex so the queue cycles without running past maxIndex.
+                // Wraps to the cycle's first buy, 0 or 20, so a queue resumed at a saved index past 20
+                // still comes round to the buys before it.
                 if (index == maxIndex)
                 {
-                    index = minIndex;
+                    index = System.Math.Min(minIndex, 20);
                 }
 
                 int roleId1 = buy.role1;

@@ -18,6 +18,11 @@ public class ShopItem : MonoBehaviour
     }
     void OnClickBuy()
     {
+        // An owned item is not sold again.
+        if (PlayerPrefs.GetInt("shopId" + itemId, 0) == 1000)
+        {
+            return;
+        }
         // The purchase must leave at least 1000 money, so the player can still pay making costs.
         // Example: price 500 needs 1500.
         if (DataManager.Instance.GetMoney() >= itemPrice + 1000)
@@ -25,6 +30,7 @@ public class ShopItem : MonoBehaviour
             DataManager.Instance.ChangeMoney(-itemPrice);
             PlayerPrefs.SetInt("shopId" + itemId, 1000);
             itemIcon.color = Color.white;
+            GetComponentInParent<ShopUI>().godText.text = DataManager.Instance.GetMoney().ToString();
         }
         else
         {

@@ -13,8 +13,8 @@ public class ShopUI : UIBase
     public GameObject carRoot;
     public GameObject houseRoot;
     /// <summary>
-    /// Screens are rebuilt on every open, so this runs each time. The money text is filled only
-    /// here.
+    /// Screens are rebuilt on every open, so this runs each time. The money text is filled here,
+    /// and ShopItem refreshes it after a purchase.
     /// </summary>
     void Start()
     {

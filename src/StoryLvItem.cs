@@ -30,6 +30,7 @@ public class StoryLvItem : MonoBehaviour
         if (curLevel.id <= LevelManager.Instance.PassLevel)
         {
             lvLock.SetActive(false);
+            lvGray.SetActive(false);
         }
         else
         {

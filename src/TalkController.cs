@@ -69,6 +69,8 @@ public class TalkController : MonoBehaviour
         if (index == talks.Count)
         {
             BackBtn.gameObject.SetActive(false);
+            // The finished list is dropped, so a later talk event without a new list ends at once.
+            talks = null;
             // A line's end value of 100 marks a dialogue that may end with an ad, shown about half
             // the time: Random.Range(1,100) gives 1–99, and above 50 is 49 of 99.
             if (adIndex == 100)

@@ -196,7 +196,9 @@ public class TeaUI : UIBase
     public void ShowClickStory()
     {
         // From 52 passed levels the story opens without a hint. Otherwise it opens after the first
-        // collection, with the finger appearing 10 s later.
+        // collection, with the finger appearing 10 s later. Start and each collection call this, so
+        // the listener is taken off first and added once.
+        storyBtn.onClick.RemoveListener(OnClickIpone);
         if (LevelManager.Instance.PassLevel >= 52)
         {
             storyBtn.onClick.AddListener(OnClickIpone);

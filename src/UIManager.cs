@@ -97,6 +97,7 @@ public class UIManager : MonoBehaviour
     {
         if (UIList.ContainsKey(uiScreen))
         {
+            UIList[uiScreen].CloseUI();
             Destroy(UIList[uiScreen].gameObject);
             UIList.Remove(uiScreen);
         }

@@ -285,11 +285,17 @@ public class Levels01To21Tests
         Game.Won();
     }
 
-    [Fact]
-    public void Level20ThreeThingsPutInTheirPlacesPass()
+    // Rubbing out the text is one stage: it hides, so further rubs count nothing.
+    [Theory]
+    [InlineData(0, 3)]
+    [InlineData(46, 2)]
+    public void Level20ThreeThingsPutInTheirPlacesOrTheTextRubbedOutAndTwoPass(int rubs, int things)
     {
-        Level20Item[] items = Game.Level<Level20>(20).GetComponentsInChildren<Level20Item>();
-        for (int i = 0; i < 3; i++)
+        Level20 level = Game.Level<Level20>(20);
+        Level20Item[] items = level.GetComponentsInChildren<Level20Item>();
+        Game.Times(rubs, level.ClearText);
+        Assert.Equal(rubs == 0, level.TextRec.gameObject.activeSelf);
+        for (int i = 0; i < things; i++)
         {
             Game.Playing();
             Game.Finger(items[i].Target.anchoredPosition.x, items[i].Target.anchoredPosition.y);

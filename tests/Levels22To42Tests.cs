@@ -134,6 +134,7 @@ public class Levels22To42Tests
         level.MoveItemO2();
         level.MoveItemO3();
         Game.Tap(level.dfbBtn);
+        Game.Tap(level.dfbBtn);
         Assert.True(level.dfbLight.gameObject.activeSelf);
         Scene.Run(1.02f);
         Game.Won();
@@ -325,6 +326,7 @@ public class Levels22To42Tests
         Game.Tap(level.btn01);
         Game.Tap(level.btn02);
         Game.Tap(level.btn03);
+        Game.Tap(level.btn01);
         Assert.Equal("七位数", level.btn03.GetComponentInChildren<Text>().text);
         Scene.Run(2.9f);
         Game.Playing();

@@ -119,6 +119,7 @@ public class SharedTests
     [InlineData("11010519491231002X", "验证成功")]
     [InlineData("320106850718213", "验证成功")]
     [InlineData("110105194912310021", "验证失败")]
+    [InlineData("110105200103040011", "验证失败")]
     public void TheRealNameCheckAnswersAndThePanelStaysHidden(string card, string answer)
     {
         Game.Start();

@@ -45,7 +45,10 @@ public class TeaShopTests
         Game.Times(3, tea.talkCrl.ShowTalk);
         Assert.True(tea.gRoles[0].activeSelf);
         Assert.True(tea.fingers[0].activeSelf);
-        Game.Tap(tea.gRoles[0].GetComponent<UnityEngine.UI.Button>());
+        // Start and the collection both set up the story button, and one tap opens one StoryUI.
+        Game.Tap(tea.storyBtn);
+        Assert.Single(Game.Current<StoryUi>().transform.parent.GetComponentsInChildren<StoryUi>());
+        Game.Tap(Game.Open<TeaUI>(UIScreenEnum.TeaUI).gRoles[0].GetComponent<UnityEngine.UI.Button>());
         Assert.Equal(UIScreenEnum.ProposeUI, Game.Showing);
         Game.Tap(Game.Open<TeaUI>(UIScreenEnum.TeaUI).shopBtn);
         Assert.Equal(UIScreenEnum.ShopUI, Game.Showing);
@@ -106,8 +109,14 @@ public class TeaShopTests
         Assert.Equal(1, TeaManager.Instance.GetBuyTeaNum(1));
         Game.RunUntil(() => Data.GetCurBuyId() == 1000);
         Assert.InRange(role.transform.localPosition.x, 47, 50);
-        Scene.Run(10);
+        Scene.Run(11);
         Assert.Equal(3, TeaManager.Instance.GetBuyTeaNum(1));
+
+        // After the last level the queue resumes at the saved buy and wraps to buy 1020.
+        LevelManager.Instance.PassLevel = 62;
+        Data.SetCurBuyId(1028);
+        Game.Open<TeaUI>(UIScreenEnum.TeaUI);
+        Game.RunUntil(() => Data.GetCurBuyId() == 1020, 60);
     }
 
     [Fact]
@@ -152,7 +161,11 @@ public class TeaShopTests
         Game.Tap(car.itemBuy);
         Assert.Equal(1000, Data.GetMoney());
         shop = Game.Open<ShopUI>(UIScreenEnum.ShopUI);
-        Assert.Equal(Color.white, shop.carRoot.GetComponentInChildren<ShopItem>().itemIcon.color);
+        car = shop.carRoot.GetComponentInChildren<ShopItem>();
+        Assert.Equal(Color.white, car.itemIcon.color);
+        Data.ChangeMoney(5000);
+        Game.Tap(car.itemBuy);
+        Assert.Equal(6000, Data.GetMoney());
     }
 
     [Fact]

@@ -117,6 +117,8 @@ namespace UnityEngine
         // The maximum is excluded.
         public static int Range(int min, int max) => max <= min ? min : random.Next(min, max);
 
+        public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
+
     }
 
     public static class Debug

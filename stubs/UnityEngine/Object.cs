@@ -246,12 +246,11 @@ namespace UnityEngine
             }
         }
 
-        // Stops only a coroutine started with this same enumerator instance.
-        public void StopCoroutine(IEnumerator routine)
+        public void StopAllCoroutines()
         {
             foreach (Coroutine co in Engine.coroutines)
             {
-                if (co.owner == this && ReferenceEquals(co.routine, routine))
+                if (co.owner == this)
                 {
                     co.done = true;
                 }
