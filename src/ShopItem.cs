@@ -30,7 +30,6 @@ public class ShopItem : MonoBehaviour
             DataManager.Instance.ChangeMoney(-itemPrice);
             PlayerPrefs.SetInt("shopId" + itemId, 1000);
             itemIcon.color = Color.white;
-            GetComponentInParent<ShopUI>().godText.text = DataManager.Instance.GetMoney().ToString();
         }
         else
         {

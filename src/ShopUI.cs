@@ -14,7 +14,7 @@ public class ShopUI : UIBase
     public GameObject houseRoot;
     /// <summary>
     /// Screens are rebuilt on every open, so this runs each time. The money text is filled here,
-    /// and ShopItem refreshes it after a purchase.
+    /// and again on each ChangeMoney event, as on TeaUI.
     /// </summary>
     void Start()
     {
@@ -46,5 +46,20 @@ public class ShopUI : UIBase
     private void OnClickTea()
     {
         UIManager.Instance.OpenUI(UIScreenEnum.TeaUI);
+    }
+
+    private void OnEnable()
+    {
+        EventManager.Instance.ChangeMoney += ChangeMoney;
+    }
+
+    private void OnDisable()
+    {
+        EventManager.Instance.ChangeMoney -= ChangeMoney;
+    }
+
+    private void ChangeMoney()
+    {
+        godText.text = DataManager.Instance.GetMoney().ToString();
     }
 }
